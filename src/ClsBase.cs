@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
-using BrineVan.BLL;
 
 namespace BrineVan
 {
@@ -234,7 +233,7 @@ namespace BrineVan
             // Only the filled part of the buffer is checked, never the unused zeros after Offset.
             byte[] templatebt = new byte[data.Offset];
             Array.Copy(data.Buff, 0, templatebt, 0, data.Offset);
-            return BLLService.CheckDataOk(CheckData(templatebt));
+            return messageForm.CheckDataOk(CheckData(templatebt));
         }
 
         private static void PrintData3(byte[] data, int len, String tag = "Send datahex")
