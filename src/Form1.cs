@@ -44,14 +44,13 @@ namespace BrineVan
                 toolStripStatusLabelScanCom.Visible = false;
                 toolStripStatusLabel4.Visible = false;
             }
-            // Both groups are collapsed here. The height is reduced by groupBox1 minus groupBox4,
-            // not by their sum, so this differs from the Minimum and Maximum sizes set just above.
-            // If factory mode already ran, groupBox1.Height is 0 at this point.
+            // Both groups are collapsed here, and the height is reduced by their sum. If factory
+            // mode already ran, groupBox1.Height is 0 at this point.
             if (!ClsBase.ShowReset)
             {
                 this.MinimumSize = new Size(this.Width, this.Height - groupBox1.Height-groupBox4.Height);
                 this.MaximumSize = new Size(this.Width, this.Height - groupBox1.Height-groupBox4.Height);
-                this.Height -= groupBox1.Height - groupBox4.Height;
+                this.Height -= groupBox1.Height + groupBox4.Height;
                 groupBox1.Height = 0;
                 groupBox4.Height = 0;
 
@@ -129,9 +128,9 @@ namespace BrineVan
 
             var txt = label.Text.Trim();
 
-            // The checks go by suffix and the disconnected test runs first. "未连接" ends with "连接",
-            // so it turns green, not red.
-            if(txt.EndsWith("断开") || txt.EndsWith("已断开"))
+            // The checks go by suffix and the disconnected test runs first, so "未连接" is red
+            // although it ends with "连接".
+            if(txt.EndsWith("断开") || txt.EndsWith("未连接"))
             {
                 label.ForeColor = Color.Red;
             }
@@ -1062,8 +1061,8 @@ namespace BrineVan
 
                         break;
                     // Pressure is rebuilt from the four data bytes read as BCD digit pairs.
-                    // buff[11] gives units, buff[10] gives hundreds, and buff[9] and buff[8] are
-                    // both scaled by 10000. The shown result is the decimal sum of these.
+                    // buff[11] gives units, buff[10] hundreds, buff[9] ten thousands and buff[8]
+                    // millions. The shown result is the decimal sum of these.
                     case 0x30://气压检查
                         {
                             if (ret)
@@ -1074,7 +1073,7 @@ namespace BrineVan
                                     long num1 = getNumValue(buff[11], 1);
                                     long num2 = getNumValue(buff[10], 100);
                                     long num3 = getNumValue(buff[9], 10000);
-                                    long num4 = getNumValue(buff[8], 10000);
+                                    long num4 = getNumValue(buff[8], 1000000);
                                     num = num1 + num2 + num3 + num4;
                                 }
                                 catch (Exception ex)

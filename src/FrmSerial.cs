@@ -18,10 +18,10 @@ namespace BrineVan
             this.frmMain = frmMain;
             initComNames(comBoxProtDvi);
             initComNames(comBoxProtVga);
-            if (!ClsBase.FactoryMode)
+            if (ClsBase.FactoryMode)
             {
-                // Detaching the page hides the scanner tab outside factory mode. Its combo boxes
-                // are still filled and loaded from ScanCom.
+                // Detaching the page hides the scanner tab in factory mode, as Form1 hides the
+                // scanner's status. Its combo boxes are still filled and loaded from ScanCom.
                 this.tabDvi.Parent = null;
             }
         }
