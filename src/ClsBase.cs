@@ -167,7 +167,7 @@ namespace BrineVan
                 Thread.CurrentThread.IsBackground = true;
                 // Discards stale input so the reply buffer holds only bytes that arrive after this
                 // send.
-                DevSerialPort.ReadExisting();
+                DevSerialPort.DiscardInBuffer();
                 SendData(DevSerialPort, data);
                 ComData cd = new ComData(512);
                 // The second read appends to the same buffer, so a reply split across both waits
@@ -221,7 +221,7 @@ namespace BrineVan
             }
             int length = DevSerialPort.BytesToRead;
             byte[] recvdata = new byte[length];
-            int recvlen = DevSerialPort.Read(recvdata, 0, length);
+            int recvlen = length > 0 ? DevSerialPort.Read(recvdata, 0, length) : 0;
             // Bytes that would overflow the 512-byte buffer are dropped, though they have already
             // been read from the port.
             if (data.Buff.Length >= (recvlen + data.Offset))

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,6 +63,69 @@ namespace BrineVan.Tests
         public static void Click(object owner, string button)
         {
             Get<Button>(owner, button).PerformClick();
+        }
+
+        /// <summary>Runs action, closing the message boxes that it shows; gives their texts (Mono's MessageBoxForm).</summary>
+        public static string MessageBoxes(Action action)
+        {
+            string texts = "";
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts += Get<string>(box, "msgbox_text");
+                    box.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return texts;
+        }
+    }
+
+    /// <summary>A stand-in of stubs/ (board.py, scanner.py) on a pseudo-terminal linked at link.</summary>
+    sealed class Stub : IDisposable
+    {
+        public const string Board = "/dev/ttyUSB90", Scanner = "/dev/ttyUSB91";
+        readonly Process process;
+        readonly string link;
+        readonly List<string> lines = new List<string>();
+
+        public Stub(string script, string link, string options = "")
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            }
+            this.link = link;
+            process = Process.Start(new ProcessStartInfo("python3", "-u " + Path.Combine(dir, "stubs", script) + " " + link + " " + options)
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true
+            });
+            process.OutputDataReceived += (sender, e) => { lock (lines) { if (e.Data != null) lines.Add(e.Data); } };
+            process.BeginOutputReadLine();
+            Assert.True(Saw("ready"), script + " did not start");
+        }
+
+        public bool Saw(string text, int ms = 3000)
+        {
+            return Ui.Pump(() => { lock (lines) { return lines.Any(line => line.Contains(text)); } }, ms);
+        }
+
+        public void Send(string line)
+        {
+            process.StandardInput.WriteLine(line);
+            process.StandardInput.Flush();
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+            File.Delete(link);
         }
     }
 }
