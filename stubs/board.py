@@ -14,6 +14,17 @@ import os
 import tty
 
 
+def open_link(link):
+    """Opens a pseudo-terminal and links link to its slave side; gives the master's fd and the slave's name."""
+    master, slave = os.openpty()
+    tty.setraw(slave)
+    if os.path.lexists(link):
+        os.remove(link)
+    os.symlink(os.ttyname(slave), link)
+    atexit.register(os.remove, link)
+    return master, os.ttyname(slave)
+
+
 def bcd(value):
     return (value // 10) * 16 + value % 10
 
@@ -109,14 +120,9 @@ def main():
     parser.add_argument('--silent', action='store_true', help='read and answer nothing')
     args = parser.parse_args()
 
-    master, slave = os.openpty()
-    tty.setraw(slave)
-    if os.path.lexists(args.link):
-        os.remove(args.link)
-    os.symlink(os.ttyname(slave), args.link)
-    atexit.register(os.remove, args.link)
+    master, name = open_link(args.link)
     board = Board(args)
-    print('board ready on %s (%s)' % (args.link, os.ttyname(slave)), flush=True)
+    print('board ready on %s (%s)' % (args.link, name), flush=True)
 
     buff = b''
     while True:

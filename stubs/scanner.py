@@ -5,21 +5,16 @@ python3 stubs/scanner.py [LINK] opens a pseudo-terminal, links LINK (default /de
 slave side, prints one line when ready, then sends each line typed on its standard input to the
 port, ending in a newline, as the scanner does for each code it reads.
 """
-import atexit
 import os
 import sys
-import tty
+
+from board import open_link
 
 
 def main():
     link = sys.argv[1] if len(sys.argv) > 1 else '/dev/ttyUSB1'
-    master, slave = os.openpty()
-    tty.setraw(slave)
-    if os.path.lexists(link):
-        os.remove(link)
-    os.symlink(os.ttyname(slave), link)
-    atexit.register(os.remove, link)
-    print('scanner ready on %s (%s)' % (link, os.ttyname(slave)), flush=True)
+    master, name = open_link(link)
+    print('scanner ready on %s (%s)' % (link, name), flush=True)
     for line in sys.stdin:
         os.write(master, line.rstrip('\r\n').encode() + b'\n')
         print('sent ' + line.rstrip('\r\n'), flush=True)
