@@ -69,9 +69,10 @@ namespace BrineVan
             {
                 return null;
             }
-            // This object is built without setting length, so its length field stays 0.
+            // length is set as the three-argument constructor sets it.
             return new EtProto()
             {
+                length = (ushort)(2 + data.Length + 1),
                 cmd = cmd,
                 seq = seq,
                 data = data
@@ -91,8 +92,10 @@ namespace BrineVan
 
             temptbyte[2] = cmd;
             temptbyte[3] = seq;
-            // Throws when data is null, because Array.Copy is given a null source.
-            Array.Copy(data, 0, temptbyte, 4, len);
+            if (len > 0)
+            {
+                Array.Copy(data, 0, temptbyte, 4, len);
+            }
 
             for (int i = 0; i < templen; i++)
             {

@@ -14,17 +14,17 @@ namespace BrineVan
         private int sleeptime = 550;//毫秒
         private EtRecvPack(byte[] data, SerialPort DevSerialPort)
         {
-            // Only byte 3, the low byte of the length field, is taken as the length.
-            length = data[3];
+            // Bytes 2 and 3 hold the length, high byte first.
+            length = (ushort)(data[2] << 8 | data[3]);
             Data = new byte[length + 4];//把开始的4个也算进去
-            if (data.Length != length)
+            if (data.Length <= Data.Length)
             {
                 Array.Copy(data, 0, this.Data, 0, data.Length);
-                left = length - data.Length;
-                if (left > 0)
+                left = Data.Length - data.Length;
+                while (left > 0)
                 {
-                    // Waits once for the rest of the packet, then copies at most the bytes still
-                    // missing.
+                    // Waits for the rest of the packet, then copies at most the bytes still
+                    // missing, until none is missing.
                     Thread.Sleep(sleeptime);
 
                     byte[] buff = new byte[256];
@@ -32,8 +32,9 @@ namespace BrineVan
                     int needlen = len > left ? left : len;
                     if (needlen > 0)
                     {
-                        Array.Copy(buff, 0, Data, data.Length, needlen);
+                        Array.Copy(buff, 0, Data, Data.Length - left, needlen);
                     }
+                    left -= needlen;
                 }
             }
         }

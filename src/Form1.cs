@@ -1091,12 +1091,12 @@ namespace BrineVan
                         }
 
                         break;
-                    // buff[6] is already 0x8F in this branch, so the inner tests against 0x40 and
-                    // 0x90 compare the same byte again.
+                    // buff[6] is 0x8F in this branch, so buff[4] tells the key reply (0x40) from
+                    // the mode reply (0x90).
                     case 0x8f:
                         if (ret)
                         {
-                            if (buff[6] == 0x40)
+                            if (buff[4] == 0x40)
                             {
                                 // This line parses the first four bytes as an integer. Non-numeric
                                 // text throws here before the display is updated.
@@ -1105,7 +1105,7 @@ namespace BrineVan
                                 var textK = Encoding.Default.GetString(buff, 40, 32).Trim();
                                 scanControl1.DisplayText(textappkey,textK);
                             }
-                            else if (buff[6] == 0x90)
+                            else if (buff[4] == 0x90)
                             {
                                 
                                 var text1 = string.Empty;

@@ -82,10 +82,9 @@ namespace BrineVan
                 throw new Exception("");
             }
             PortName = iniFile.Read(Section, "PortName");
-            // int.Parse throws on a missing or non-numeric key. In ConnComPortsWhenLoaded that
-            // skips the ScanCom port, the status update and the timer start.
-            BaudRate = int.Parse(iniFile.Read(Section, "BaudRate"));
-            DataBits = int.Parse(iniFile.Read(Section, "DataBits"));
+            // A missing or non-numeric key keeps the default, as the dialog's SetForm shows it.
+            if (!int.TryParse(iniFile.Read(Section, "BaudRate"), out BaudRate)) BaudRate = 9600;
+            if (!int.TryParse(iniFile.Read(Section, "DataBits"), out DataBits)) DataBits = 8;
             Parity = iniFile.Read(Section, "Parity");
             StopBits = iniFile.Read(Section, "StopBits");
             Handshake = iniFile.Read(Section, "Handshake");

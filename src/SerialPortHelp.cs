@@ -11,8 +11,8 @@ namespace BrineVan
 
         /// <summary>
         /// Reads the port settings from the given INI section and opens serPort with them. It
-        /// throws when iniFile is null, and int.Parse throws when BaudRate or DataBits is not an
-        /// integer. The defaults above are always overwritten before use.
+        /// throws when iniFile is null. A BaudRate or DataBits that is not an integer keeps its
+        /// default.
         /// </summary>
         public static void OpenDataToProt(SerialPort serPort, IniFile iniFile, string Section) {
 
@@ -27,8 +27,8 @@ namespace BrineVan
                 throw new Exception("");
             }
             PortName = iniFile.Read(Section, "PortName");
-            BaudRate = int.Parse(iniFile.Read(Section, "BaudRate"));
-            DataBits = int.Parse(iniFile.Read(Section, "DataBits"));
+            if (!int.TryParse(iniFile.Read(Section, "BaudRate"), out BaudRate)) BaudRate = 9600;
+            if (!int.TryParse(iniFile.Read(Section, "DataBits"), out DataBits)) DataBits = 8;
             Parity = iniFile.Read(Section, "Parity");
             StopBits = iniFile.Read(Section, "StopBits");
             Handshake = iniFile.Read(Section, "Handshake");
@@ -99,9 +99,10 @@ namespace BrineVan
                 serPort.Parity = System.IO.Ports.Parity.Space;
             }
 
+            // An empty value takes one stop bit, the dialog's default: the port refuses None.
             if ("".Equals(StopBits, StringComparison.CurrentCultureIgnoreCase))
             {
-                serPort.StopBits = System.IO.Ports.StopBits.None;
+                serPort.StopBits = System.IO.Ports.StopBits.One;
             }
             else if ("1".Equals(StopBits, StringComparison.CurrentCultureIgnoreCase))
             {

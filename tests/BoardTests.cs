@@ -175,6 +175,8 @@ namespace BrineVan.Tests
                 Ui.Click(reset, "buttonReset");
                 Assert.True(board.Saw("mode set: 1"));
                 Assert.True(Ui.Pump(() => reset.ResultText == "OK"), reset.ResultText);
+                Assert.True(form.CheckProto(new byte[] { 0xFF, 0xFF, 0x00, 0x06, 0x90, 0x01, 0x8F, 0x00, 0x01, 0x00 }));
+                Assert.Equal("结果：工厂模式", reset.ResultText);
             }
         }
     }

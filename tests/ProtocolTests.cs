@@ -12,6 +12,8 @@ namespace BrineVan.Tests
             byte[] frame = new EtProto(0x80, 0x01, new byte[] { 0x60, 0x01 }).GetBytes();
             Assert.Equal(new byte[] { 0xFF, 0xFF, 0x00, 0x05, 0x80, 0x01, 0x60, 0x01, 0x05 ^ 0x80 ^ 0x01 ^ 0x60 ^ 0x01 }, frame);
             Assert.Equal(new byte[] { 0xFF, 0xFF, 0x01, 0x03 }, new EtProto(0x90, 0x01, new byte[0x100]).GetBytes().Take(4));
+            Assert.Equal(frame, new EtProto().GetEtProto(0x80, 0x01, new byte[] { 0x60, 0x01 }).GetBytes());
+            Assert.Equal(new EtProto(0x70, 0x01, null).GetBytes().Last(), new EtProto(0x70, 0x01, null).GetBcc());
         }
 
         [Fact]

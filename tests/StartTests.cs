@@ -30,6 +30,13 @@ namespace BrineVan.Tests
                 Assert.Equal(0, Ui.Get<GroupBox>(form, "groupBox4").Height);
                 Assert.False(Ui.Get<TextBox>(form.keyUidControl1, "textBoxAppkey").ReadOnly);
             }
+            Ui.Ini("[Config]\nFactoryMode=0\nShowReset=1\nReadOnly=0\n");
+            Form1 bare = null;
+            Assert.Equal("", Ui.MessageBoxes(() => bare = Ui.Start()));
+            using (bare)
+            {
+                Assert.Equal("已断开", bare.DevStatus);
+            }
         }
 
         [Fact]

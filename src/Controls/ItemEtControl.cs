@@ -38,6 +38,7 @@ namespace BrineVan.Controls
             int x = 5;
             // The line is inset 5 px on each side. At 689 by 62 it runs from (5, 60) to (684, 60).
             g.DrawLine(pen2, x, this.Height - 2, this.Width - x, this.Height - 2);
+            pen2.Dispose();
 
             if (!string.IsNullOrEmpty(Title))
             {
@@ -50,6 +51,11 @@ namespace BrineVan.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                myFont.Dispose();
+                bush.Dispose();
             }
             base.Dispose(disposing);
         }
