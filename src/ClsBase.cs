@@ -44,7 +44,7 @@ namespace BrineVan
                 return null;
             }
         }
-        public static SerialPort ScanSserialPort
+        public static SerialPort ScanSerialPort
         {
             get
             {

@@ -51,7 +51,7 @@ namespace BrineVan
             try
             {
                 OpenDataToProt(ClsBase.DevSerialPort, ClsBase.iniFile, "DevCom");
-                OpenDataToProt(ClsBase.ScanSserialPort, ClsBase.iniFile, "ScanCom");
+                OpenDataToProt(ClsBase.ScanSerialPort, ClsBase.iniFile, "ScanCom");
                 ShowComPortStatus();
                 // The timer refreshes the status every 3500 ms, so ports closed outside this
                 // dialog are reflected. It starts only if both ports load without an exception.
@@ -244,7 +244,7 @@ namespace BrineVan
             }
             else if ("butConnectDvi".Equals(btn.Name))
             {
-                ConnectPort(ClsBase.ScanSserialPort, ClsBase.iniFile, "ScanCom", comBoxProtDvi, comBoxBaudRateDvi, comBoxDataBitsDvi, comBoxParityDvi, comBoxStopBitsDvi, comBoxHandshakeDvi);
+                ConnectPort(ClsBase.ScanSerialPort, ClsBase.iniFile, "ScanCom", comBoxProtDvi, comBoxBaudRateDvi, comBoxDataBitsDvi, comBoxParityDvi, comBoxStopBitsDvi, comBoxHandshakeDvi);
             }
             // This runs whether or not the connect succeeded, so the main window shows the real
             // port state.
@@ -265,9 +265,9 @@ namespace BrineVan
             {
                 ClsBase.messageForm.DevStatus = "已断开";
             }
-            if (ClsBase.messageForm != null && ClsBase.ScanSserialPort != null && ClsBase.ScanSserialPort.IsOpen)
+            if (ClsBase.messageForm != null && ClsBase.ScanSerialPort != null && ClsBase.ScanSerialPort.IsOpen)
             {
-                PortName = ClsBase.ScanSserialPort.PortName;
+                PortName = ClsBase.ScanSerialPort.PortName;
                 ClsBase.messageForm.ScanStatus = PortName + " 已连接";
             }
             else
@@ -299,9 +299,9 @@ namespace BrineVan
                 }
                 else if ("butCloseDvi".Equals(btn.Name))
                 {
-                    if (ClsBase.ScanSserialPort.IsOpen)
+                    if (ClsBase.ScanSerialPort.IsOpen)
                     {
-                        ClsBase.ScanSserialPort.Close();
+                        ClsBase.ScanSerialPort.Close();
                     }
                     ClsBase.messageForm.ScanStatus = "已断开";
                 }
