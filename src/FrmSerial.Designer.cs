@@ -23,7 +23,7 @@ namespace BrineVan
             this.tabVga = new System.Windows.Forms.TabPage();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.comBoxHandshakeVga = new System.Windows.Forms.ComboBox();
-            this.comBoxProtVga = new System.Windows.Forms.ComboBox();
+            this.comBoxPortVga = new System.Windows.Forms.ComboBox();
             this.comBoxParityVga = new System.Windows.Forms.ComboBox();
             this.label7 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
@@ -39,7 +39,7 @@ namespace BrineVan
             this.tabDvi = new System.Windows.Forms.TabPage();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.comBoxHandshakeDvi = new System.Windows.Forms.ComboBox();
-            this.comBoxProtDvi = new System.Windows.Forms.ComboBox();
+            this.comBoxPortDvi = new System.Windows.Forms.ComboBox();
             this.comBoxParityDvi = new System.Windows.Forms.ComboBox();
             this.label13 = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
@@ -98,7 +98,7 @@ namespace BrineVan
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.comBoxHandshakeVga);
-            this.groupBox2.Controls.Add(this.comBoxProtVga);
+            this.groupBox2.Controls.Add(this.comBoxPortVga);
             this.groupBox2.Controls.Add(this.comBoxParityVga);
             this.groupBox2.Controls.Add(this.label7);
             this.groupBox2.Controls.Add(this.label8);
@@ -130,15 +130,15 @@ namespace BrineVan
             this.comBoxHandshakeVga.Size = new System.Drawing.Size(120, 24);
             this.comBoxHandshakeVga.TabIndex = 14;
             // 
-            // comBoxProtVga
+            // comBoxPortVga
             // 
-            this.comBoxProtVga.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comBoxProtVga.Font = new System.Drawing.Font("Arial", 10.5F, System.Drawing.FontStyle.Bold);
-            this.comBoxProtVga.FormattingEnabled = true;
-            this.comBoxProtVga.Location = new System.Drawing.Point(69, 15);
-            this.comBoxProtVga.Name = "comBoxProtVga";
-            this.comBoxProtVga.Size = new System.Drawing.Size(120, 24);
-            this.comBoxProtVga.TabIndex = 9;
+            this.comBoxPortVga.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comBoxPortVga.Font = new System.Drawing.Font("Arial", 10.5F, System.Drawing.FontStyle.Bold);
+            this.comBoxPortVga.FormattingEnabled = true;
+            this.comBoxPortVga.Location = new System.Drawing.Point(69, 15);
+            this.comBoxPortVga.Name = "comBoxPortVga";
+            this.comBoxPortVga.Size = new System.Drawing.Size(120, 24);
+            this.comBoxPortVga.TabIndex = 9;
             // 
             // comBoxParityVga
             // 
@@ -299,7 +299,7 @@ namespace BrineVan
             // groupBox3
             // 
             this.groupBox3.Controls.Add(this.comBoxHandshakeDvi);
-            this.groupBox3.Controls.Add(this.comBoxProtDvi);
+            this.groupBox3.Controls.Add(this.comBoxPortDvi);
             this.groupBox3.Controls.Add(this.comBoxParityDvi);
             this.groupBox3.Controls.Add(this.label13);
             this.groupBox3.Controls.Add(this.label14);
@@ -331,15 +331,15 @@ namespace BrineVan
             this.comBoxHandshakeDvi.Size = new System.Drawing.Size(120, 24);
             this.comBoxHandshakeDvi.TabIndex = 22;
             // 
-            // comBoxProtDvi
+            // comBoxPortDvi
             // 
-            this.comBoxProtDvi.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comBoxProtDvi.Font = new System.Drawing.Font("Arial", 10.5F, System.Drawing.FontStyle.Bold);
-            this.comBoxProtDvi.FormattingEnabled = true;
-            this.comBoxProtDvi.Location = new System.Drawing.Point(69, 15);
-            this.comBoxProtDvi.Name = "comBoxProtDvi";
-            this.comBoxProtDvi.Size = new System.Drawing.Size(120, 24);
-            this.comBoxProtDvi.TabIndex = 17;
+            this.comBoxPortDvi.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comBoxPortDvi.Font = new System.Drawing.Font("Arial", 10.5F, System.Drawing.FontStyle.Bold);
+            this.comBoxPortDvi.FormattingEnabled = true;
+            this.comBoxPortDvi.Location = new System.Drawing.Point(69, 15);
+            this.comBoxPortDvi.Name = "comBoxPortDvi";
+            this.comBoxPortDvi.Size = new System.Drawing.Size(120, 24);
+            this.comBoxPortDvi.TabIndex = 17;
             // 
             // comBoxParityDvi
             // 
@@ -527,7 +527,7 @@ namespace BrineVan
         private System.Windows.Forms.TabPage tabDvi;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.ComboBox comBoxHandshakeVga;
-        private System.Windows.Forms.ComboBox comBoxProtVga;
+        private System.Windows.Forms.ComboBox comBoxPortVga;
         private System.Windows.Forms.ComboBox comBoxParityVga;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label8;
@@ -542,7 +542,7 @@ namespace BrineVan
         private System.Windows.Forms.Button butConnectVga;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.ComboBox comBoxHandshakeDvi;
-        private System.Windows.Forms.ComboBox comBoxProtDvi;
+        private System.Windows.Forms.ComboBox comBoxPortDvi;
         private System.Windows.Forms.ComboBox comBoxParityDvi;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label14;

@@ -16,8 +16,8 @@ namespace BrineVan
             InitializeComponent();
             this.Text = "串口设置 - " + tabControl1.SelectedTab.Text;
             this.frmMain = frmMain;
-            initComNames(comBoxProtDvi);
-            initComNames(comBoxProtVga);
+            initComNames(comBoxPortDvi);
+            initComNames(comBoxPortVga);
             if (ClsBase.FactoryMode)
             {
                 // Detaching the page hides the scanner tab in factory mode, as Form1 hides the
@@ -25,13 +25,13 @@ namespace BrineVan
                 this.tabDvi.Parent = null;
             }
         }
-        private void initComNames(ComboBox comBoxProtVga)
+        private void initComNames(ComboBox comBox)
         {
-            comBoxProtVga.Items.Clear();
+            comBox.Items.Clear();
             // The port list is read once per combo box, and each read is appended to the static
             // listCom.
             portArr = SerialPort.GetPortNames();
-            comBoxProtVga.Items.AddRange(portArr);
+            comBox.Items.AddRange(portArr);
             foreach (var item in portArr)
             {
                 listCom.Add(item);
@@ -43,15 +43,15 @@ namespace BrineVan
             // saved settings are applied.
             base.OnLoad(e);
             // Load previous settings
-            SetForm(ClsBase.iniFile, "DevCom", comBoxProtVga, comBoxBaudRateVga, comBoxDataBitsVga, comBoxParityVga, comBoxStopBitsVga, comBoxHandshakeVga);
-            SetForm(ClsBase.iniFile, "ScanCom", comBoxProtDvi, comBoxBaudRateDvi, comBoxDataBitsDvi, comBoxParityDvi, comBoxStopBitsDvi, comBoxHandshakeDvi);
+            SetForm(ClsBase.iniFile, "DevCom", comBoxPortVga, comBoxBaudRateVga, comBoxDataBitsVga, comBoxParityVga, comBoxStopBitsVga, comBoxHandshakeVga);
+            SetForm(ClsBase.iniFile, "ScanCom", comBoxPortDvi, comBoxBaudRateDvi, comBoxDataBitsDvi, comBoxParityDvi, comBoxStopBitsDvi, comBoxHandshakeDvi);
         }
         public void ConnComPortsWhenLoaded()
         {
             try
             {
-                OpenDataToProt(ClsBase.DevSerialPort, ClsBase.iniFile, "DevCom");
-                OpenDataToProt(ClsBase.ScanSerialPort, ClsBase.iniFile, "ScanCom");
+                OpenDataToPort(ClsBase.DevSerialPort, ClsBase.iniFile, "DevCom");
+                OpenDataToPort(ClsBase.ScanSerialPort, ClsBase.iniFile, "ScanCom");
                 ShowComPortStatus();
                 // The timer refreshes the status every 3500 ms, so ports closed outside this
                 // dialog are reflected. It starts only if both ports load without an exception.
@@ -69,7 +69,7 @@ namespace BrineVan
         /// This method is static and can run without a visible dialog. It still depends on listCom
         /// being filled by a constructor call.
         /// </summary>
-        public static void OpenDataToProt(SerialPort serPort, IniFile iniFile, string Section)
+        public static void OpenDataToPort(SerialPort serPort, IniFile iniFile, string Section)
         {
             string PortName = "";
             int BaudRate = 9600;
@@ -100,24 +100,24 @@ namespace BrineVan
         #endregion
         #region 设置列表并读取配置文件信息
         private void SetForm(IniFile iniFile, string Section,
-                            ComboBox comBoxProt, ComboBox comBoxBaudRate, ComboBox comBoxDataBits,
+                            ComboBox comBoxPort, ComboBox comBoxBaudRate, ComboBox comBoxDataBits,
                             ComboBox comBoxParity, ComboBox comBoxStopBits, ComboBox comBoxHandshake)
         {
             string keyVal = "";
-            comBoxProt.Items.Clear();
+            comBoxPort.Items.Clear();
             // This re-reads the ports and replaces the items added by initComNames.
             string[] portArr = SerialPort.GetPortNames();
-            comBoxProt.Items.AddRange(portArr);
+            comBoxPort.Items.AddRange(portArr);
             keyVal = iniFile.Read(Section, "PortName");
             // The saved port is kept only if it is present now. Otherwise the first listed port is
             // used, and with no ports the box stays empty.
-            if (comBoxProt.Items.Contains(keyVal))
+            if (comBoxPort.Items.Contains(keyVal))
             {
-                comBoxProt.Text = keyVal;
+                comBoxPort.Text = keyVal;
             }
-            else if (comBoxProt.Items.Count > 0)
+            else if (comBoxPort.Items.Count > 0)
             {
-                comBoxProt.SelectedIndex = 0;
+                comBoxPort.SelectedIndex = 0;
             }
 
             keyVal = iniFile.Read(Section, "BaudRate");
@@ -184,7 +184,7 @@ namespace BrineVan
         private bool ConnectPort(SerialPort serPort, //串口
             IniFile iniFile, //ini文件
             string Section, //Section
-            ComboBox comBoxProt, ComboBox comBoxBaudRate, ComboBox comBoxDataBits,
+            ComboBox comBoxPort, ComboBox comBoxBaudRate, ComboBox comBoxDataBits,
                             ComboBox comBoxParity, ComboBox comBoxStopBits, ComboBox comBoxHandshake
             )
         {
@@ -197,7 +197,7 @@ namespace BrineVan
                 string Parity = "无";
                 string StopBits = "1";
                 string Handshake = "无";
-                PortName = comBoxProt.Text;
+                PortName = comBoxPort.Text;
                 BaudRate = int.Parse(comBoxBaudRate.Text);
                 DataBits = int.Parse(comBoxDataBits.Text);
                 Parity = comBoxParity.Text;
@@ -207,7 +207,7 @@ namespace BrineVan
                 SerialPortHelp.OpenPort(serPort, PortName, BaudRate, DataBits, Parity, StopBits, Handshake);
                 // Settings are written only after OpenPort returns. If opening fails, the settings
                 // file keeps its previous values.
-                iniFile.Write(Section, "PortName", comBoxProt.Text);
+                iniFile.Write(Section, "PortName", comBoxPort.Text);
                 iniFile.Write(Section, "BaudRate", comBoxBaudRate.Text);
                 iniFile.Write(Section, "DataBits", comBoxDataBits.Text);
                 iniFile.Write(Section, "Parity", comBoxParity.Text);
@@ -219,7 +219,7 @@ namespace BrineVan
             {
                 // A non-numeric baud rate or data bits also lands here and shows the same
                 // port-busy message.
-                MessageBox.Show("连接串口失败,确定端口[" + comBoxProt.Text + "]是否已被占用！");
+                MessageBox.Show("连接串口失败,确定端口[" + comBoxPort.Text + "]是否已被占用！");
             }
             return flag;
         }
@@ -240,11 +240,11 @@ namespace BrineVan
             // silently disables connect.
             if ("butConnectVga".Equals(btn.Name))
             {
-                ConnectPort(ClsBase.DevSerialPort, ClsBase.iniFile, "DevCom", comBoxProtVga, comBoxBaudRateVga, comBoxDataBitsVga, comBoxParityVga, comBoxStopBitsVga, comBoxHandshakeVga);
+                ConnectPort(ClsBase.DevSerialPort, ClsBase.iniFile, "DevCom", comBoxPortVga, comBoxBaudRateVga, comBoxDataBitsVga, comBoxParityVga, comBoxStopBitsVga, comBoxHandshakeVga);
             }
             else if ("butConnectDvi".Equals(btn.Name))
             {
-                ConnectPort(ClsBase.ScanSerialPort, ClsBase.iniFile, "ScanCom", comBoxProtDvi, comBoxBaudRateDvi, comBoxDataBitsDvi, comBoxParityDvi, comBoxStopBitsDvi, comBoxHandshakeDvi);
+                ConnectPort(ClsBase.ScanSerialPort, ClsBase.iniFile, "ScanCom", comBoxPortDvi, comBoxBaudRateDvi, comBoxDataBitsDvi, comBoxParityDvi, comBoxStopBitsDvi, comBoxHandshakeDvi);
             }
             // This runs whether or not the connect succeeded, so the main window shows the real
             // port state.

@@ -14,7 +14,7 @@ namespace BrineVan
         /// throws when iniFile is null. A BaudRate or DataBits that is not an integer keeps its
         /// default.
         /// </summary>
-        public static void OpenDataToProt(SerialPort serPort, IniFile iniFile, string Section) {
+        public static void OpenDataToPort(SerialPort serPort, IniFile iniFile, string Section) {
 
             string PortName = "";
             int BaudRate = 9600;

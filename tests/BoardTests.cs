@@ -34,7 +34,7 @@ namespace BrineVan.Tests
                 using (FrmSerial dialog = new FrmSerial(form))
                 {
                     dialog.Show();
-                    ComboBox port = Ui.Get<ComboBox>(dialog, "comBoxProtVga");
+                    ComboBox port = Ui.Get<ComboBox>(dialog, "comBoxPortVga");
                     Assert.Contains(Stub.Board, port.Items.Cast<string>());
                     port.Text = Stub.Board;
                     Ui.Click(dialog, "butConnectVga");
