@@ -207,7 +207,7 @@ namespace BrineVan
                 case "uidkey":
                     scanControl1.Appkey =result;
                     scanControl1.Uid = result;
-                    scanControl1.SecurtKey = result;
+                    scanControl1.SecretKey = result;
 
                     scanControl1.DisplayText2();
                     break;
@@ -392,7 +392,7 @@ namespace BrineVan
                     {
                         keyUidControl1.Appkey = JsonHelp.ReadJson(msg, "appkey");
                         keyUidControl1.Uid =JsonHelp.ReadJson(msg, "uid");
-                        keyUidControl1.SecurtKey =JsonHelp.ReadJson(msg, "securtkey");
+                        keyUidControl1.SecretKey =JsonHelp.ReadJson(msg, "securtkey");
 
                         keyUidControl1.Address = JsonHelp.ReadJson(msg, "address");
                         keyUidControl1.Port = JsonHelp.ReadJson(msg, "port");
@@ -603,7 +603,7 @@ namespace BrineVan
             this.keyUidControl1.Location = new System.Drawing.Point(6, 11);
             this.keyUidControl1.Name = "keyUidControl1";
             this.keyUidControl1.Result2Text = "OK /NOK";
-            this.keyUidControl1.SecurtKey = "";
+            this.keyUidControl1.SecretKey = "";
             this.keyUidControl1.Size = new System.Drawing.Size(682, 147);
             this.keyUidControl1.TabIndex = 0;
             this.keyUidControl1.Title = "APPKey/UID/SecretKey烧写";
@@ -625,7 +625,7 @@ namespace BrineVan
             this.scanControl1.Appkey = "";
             this.scanControl1.Location = new System.Drawing.Point(6, 14);
             this.scanControl1.Name = "scanControl1";
-            this.scanControl1.SecurtKey = "";
+            this.scanControl1.SecretKey = "";
             this.scanControl1.Size = new System.Drawing.Size(682, 68);
             this.scanControl1.TabIndex = 0;
             this.scanControl1.Title = "APPKey/UID/SecretKey检测";
@@ -1174,7 +1174,7 @@ namespace BrineVan
                                 result = ret ? "OK" : "NOK";
                                 scanControl1.Appkey = ssapp.ToString();
                                 scanControl1.Uid = uid;
-                                scanControl1.SecurtKey = ssk;
+                                scanControl1.SecretKey = ssk;
 
                                 scanControl1.DisplayText2();
                             }

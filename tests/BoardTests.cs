@@ -134,7 +134,7 @@ namespace BrineVan.Tests
             {
                 Ui.Get<TextBox>(form.keyUidControl1, "textBoxAppkey").Text = "AK-0001";
                 Ui.Get<TextBox>(form.keyUidControl1, "textBoxUid").Text = "UID-0001";
-                Ui.Get<TextBox>(form.keyUidControl1, "textBoxSecurtKey").Text = "SK-0001";
+                Ui.Get<TextBox>(form.keyUidControl1, "textBoxSecretKey").Text = "SK-0001";
                 Ui.Click(form.keyUidControl1, "buttonWriteKey");
                 Assert.True(Ui.Pump(() => form.keyUidControl1.Result2Text == "OK"), form.keyUidControl1.Result2Text);
 

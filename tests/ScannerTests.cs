@@ -25,7 +25,7 @@ namespace BrineVan.Tests
                 using (Form1 form = Ui.Start())
                 {
                     Assert.True(form.serialPort2.IsOpen);
-                    string[] boxes = { "textBoxAppkey", "textBoxUid", "textBoxSecurtKey", "textBoxAddress", "textBoxPort" };
+                    string[] boxes = { "textBoxAppkey", "textBoxUid", "textBoxSecretKey", "textBoxAddress", "textBoxPort" };
                     string[] values = { "AK-0001", "UID-0001", "SK-0001", "iot.example.com", "8080" };
 
                     scanner.Send("{\"appkey\":\"AK-0001\",\"uid\":\"UID-0001\",\"securtkey\":\"SK-0001\",\"address\":\"iot.example.com\",\"port\":8080}");

@@ -18,7 +18,7 @@ namespace BrineVan.Tests
                 Assert.True(Ui.Get<GroupBox>(form, "groupBox4").Height > 0);
                 Assert.True(Ui.Get<TextBox>(form.keyUidControl1, "textBoxAppkey").ReadOnly);
                 Assert.True(Ui.Get<TextBox>(form.keyUidControl1, "textBoxUid").ReadOnly);
-                Assert.False(Ui.Get<TextBox>(form.keyUidControl1, "textBoxSecurtKey").ReadOnly);
+                Assert.False(Ui.Get<TextBox>(form.keyUidControl1, "textBoxSecretKey").ReadOnly);
                 form.Show();
                 Assert.True(Ui.Pump(() => form.DevStatus == "已断开"));
             }

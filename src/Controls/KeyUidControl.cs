@@ -18,7 +18,7 @@ namespace BrineVan.Controls
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox textBoxUid;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.TextBox textBoxSecurtKey;
+        private System.Windows.Forms.TextBox textBoxSecretKey;
         private System.Windows.Forms.Button buttonWriteKey;
         private System.Windows.Forms.Label labelResult2;
         private System.Windows.Forms.Label label4;
@@ -43,7 +43,7 @@ namespace BrineVan.Controls
 
         public string Appkey { get; set; }
         public string Uid { get; set; }
-        public string SecurtKey { get; set; }
+        public string SecretKey { get; set; }
         public string Address { get; set; }
         public string Port { get; set; }
 
@@ -60,13 +60,13 @@ namespace BrineVan.Controls
         }
 
         /// <summary>
-        /// 把Appkey,Uid,SecurtKey,Address,Port显示到输入框
+        /// 把Appkey,Uid,SecretKey,Address,Port显示到输入框
         /// </summary>
         public void SetItemText()
         {
             textBoxAppkey.Text = Appkey;
             textBoxUid.Text = Uid;
-            textBoxSecurtKey.Text = SecurtKey;
+            textBoxSecretKey.Text = SecretKey;
             textBoxAddress.Text = Address;
             textBoxPort.Text = Port;
         }
@@ -90,7 +90,7 @@ namespace BrineVan.Controls
         private void buttonWriteKey_Click(object sender, EventArgs e)
         {
             Result2Text = "";
-            byte[] data = GetData(0x40, textBoxAppkey.Text, textBoxUid.Text, textBoxSecurtKey.Text);
+            byte[] data = GetData(0x40, textBoxAppkey.Text, textBoxUid.Text, textBoxSecretKey.Text);
             ClsBase.SendData(new EtProto(0x90, 0x01, data).GetBytes(), 650, "writeuidkey");
         }
 
@@ -118,7 +118,7 @@ namespace BrineVan.Controls
             this.label2 = new System.Windows.Forms.Label();
             this.textBoxUid = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.textBoxSecurtKey = new System.Windows.Forms.TextBox();
+            this.textBoxSecretKey = new System.Windows.Forms.TextBox();
             this.buttonWriteKey = new System.Windows.Forms.Button();
             this.labelResult2 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
@@ -178,12 +178,12 @@ namespace BrineVan.Controls
             this.label3.Text = "SecretKey：";
             this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // textBoxSecurtKey
+            // textBoxSecretKey
             // 
-            this.textBoxSecurtKey.Location = new System.Drawing.Point(504, 27);
-            this.textBoxSecurtKey.Name = "textBoxSecurtKey";
-            this.textBoxSecurtKey.Size = new System.Drawing.Size(170, 21);
-            this.textBoxSecurtKey.TabIndex = 6;
+            this.textBoxSecretKey.Location = new System.Drawing.Point(504, 27);
+            this.textBoxSecretKey.Name = "textBoxSecretKey";
+            this.textBoxSecretKey.Size = new System.Drawing.Size(170, 21);
+            this.textBoxSecretKey.TabIndex = 6;
             // 
             // buttonWriteKey
             // 
@@ -261,7 +261,7 @@ namespace BrineVan.Controls
             this.Controls.Add(this.label2);
             this.Controls.Add(this.textBoxUid);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.textBoxSecurtKey);
+            this.Controls.Add(this.textBoxSecretKey);
             this.Controls.Add(this.buttonWriteKey);
             this.Controls.Add(this.labelResult2);
             this.Controls.Add(this.label4);

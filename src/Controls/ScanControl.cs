@@ -28,7 +28,7 @@ namespace BrineVan.Controls
 
         public string Appkey { get; set; }
         public string Uid { get; set; }
-        public string SecurtKey { get; set; }
+        public string SecretKey { get; set; }
         public string Address { get; set; }
         public string Port { get; set; }
 
@@ -39,7 +39,7 @@ namespace BrineVan.Controls
 
         public void DisplayText2()
         {
-            labelText2.Text = string.Format("APPKey：{0}  UID：{1}  SecretKey：{2}", Appkey, Uid, SecurtKey);
+            labelText2.Text = string.Format("APPKey：{0}  UID：{1}  SecretKey：{2}", Appkey, Uid, SecretKey);
         }
 
         public void DisplayText4()
