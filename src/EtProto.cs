@@ -84,22 +84,22 @@ namespace BrineVan
             int len = data == null ? 0 : (data.Length);
             int templen = 4 + len;
             byte tempbcc = 0;
-            byte[] temptbyte = new byte[templen];
+            byte[] tempbyte = new byte[templen];
 
             //把长度放到字节数据中
             byte[] bb = BitConverter.GetBytes(length);
-            Array.Copy(bb, 0, temptbyte, 0, bb.Length);
+            Array.Copy(bb, 0, tempbyte, 0, bb.Length);
 
-            temptbyte[2] = cmd;
-            temptbyte[3] = seq;
+            tempbyte[2] = cmd;
+            tempbyte[3] = seq;
             if (len > 0)
             {
-                Array.Copy(data, 0, temptbyte, 4, len);
+                Array.Copy(data, 0, tempbyte, 4, len);
             }
 
             for (int i = 0; i < templen; i++)
             {
-                tempbcc ^= temptbyte[i];
+                tempbcc ^= tempbyte[i];
             }
             return tempbcc;
         }

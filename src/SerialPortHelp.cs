@@ -148,8 +148,8 @@ namespace BrineVan
         /// Returns true only for a non-null two-character string such as "0A". The characters are
         /// not checked to be hex digits.
         /// </summary>
-        public static Boolean CheckFmtOk(string singal) {
-            if (!string.IsNullOrEmpty(singal) && singal.Length == 2) {
+        public static Boolean CheckFmtOk(string signal) {
+            if (!string.IsNullOrEmpty(signal) && signal.Length == 2) {
                 return true;
             }
             return false;

@@ -10,7 +10,7 @@ namespace BrineVan.Controls
         private string title = string.Empty;
 
         private Font myFont = new Font("宋体", 10, FontStyle.Bold);
-        private Brush bush = new SolidBrush(Color.Black);
+        private Brush brush = new SolidBrush(Color.Black);
 
         public string Title
         {
@@ -26,8 +26,8 @@ namespace BrineVan.Controls
 
         private void DrawFont(Graphics g, string text) {
             Font myFont = new Font("宋体", 10, FontStyle.Bold);
-            Brush bush = new SolidBrush(Color.Red);
-            g.DrawString("堵塞！", myFont, bush, 100, 100);
+            Brush brush = new SolidBrush(Color.Red);
+            g.DrawString("堵塞！", myFont, brush, 100, 100);
         }
 
         private void ItemEtControl_Paint(object sender, PaintEventArgs e)
@@ -42,7 +42,7 @@ namespace BrineVan.Controls
 
             if (!string.IsNullOrEmpty(Title))
             {
-                g.DrawString(Title, myFont, bush, 50, this.Height / 3);
+                g.DrawString(Title, myFont, brush, 50, this.Height / 3);
             }
         }
 
@@ -55,7 +55,7 @@ namespace BrineVan.Controls
             if (disposing)
             {
                 myFont.Dispose();
-                bush.Dispose();
+                brush.Dispose();
             }
             base.Dispose(disposing);
         }
