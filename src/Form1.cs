@@ -172,13 +172,13 @@ namespace BrineVan
             itemControl6.ButtonTag = "audio";
             itemControl7.ButtonTag = "qiya";
 
-            itemControl1.ButtonClick += new EventHandler(this.itemControl1_ButtonClick);
-            itemControl2.ButtonClick += new EventHandler(this.itemControl1_ButtonClick);
-            itemControl3.ButtonClick += new EventHandler(this.itemControl1_ButtonClick);
-            itemControl4.ButtonClick += new EventHandler(this.itemControl1_ButtonClick);
-            itemControl5.ButtonClick += new EventHandler(this.itemControl1_ButtonClick);
-            itemControl6.ButtonClick += new EventHandler(this.itemControl1_ButtonClick);
-            itemControl7.ButtonClick += new EventHandler(this.itemControl1_ButtonClick);
+            itemControl1.ButtonClick += new EventHandler(this.itemControl_ButtonClick);
+            itemControl2.ButtonClick += new EventHandler(this.itemControl_ButtonClick);
+            itemControl3.ButtonClick += new EventHandler(this.itemControl_ButtonClick);
+            itemControl4.ButtonClick += new EventHandler(this.itemControl_ButtonClick);
+            itemControl5.ButtonClick += new EventHandler(this.itemControl_ButtonClick);
+            itemControl6.ButtonClick += new EventHandler(this.itemControl_ButtonClick);
+            itemControl7.ButtonClick += new EventHandler(this.itemControl_ButtonClick);
         }
         /// <summary>
         /// Called when a command gets no reply in time. The tag must match one used when sending.
@@ -233,7 +233,7 @@ namespace BrineVan
         /// Every test button routes here. The Tag picks the command and payload. The tag is also
         /// passed with the timeout so that TimeOutText can mark the same row NOK.
         /// </summary>
-        void itemControl1_ButtonClick(object sender, EventArgs e)
+        void itemControl_ButtonClick(object sender, EventArgs e)
         {
             byte[] bt = null;
             // The reply wait is in milliseconds. The same value is used for every test.
@@ -1002,14 +1002,14 @@ namespace BrineVan
         {
             string buffhex = string.Empty, result = string.Empty;
             bool ret = false;
-            bool bnotzero = true;
+            bool handled = true;
 
             // The header is two 0xFF bytes. Anything else is treated as not a frame, and false is
             // returned before any UI field is touched.
             if (buff == null || buff[0] != 0xff || buff[1] != 0xff)
             {
-                bnotzero = false;
-                return bnotzero;
+                handled = false;
+                return handled;
             }
 
             // buff[7] is the status byte: 0 means success and any other value is an error code.
@@ -1258,7 +1258,7 @@ namespace BrineVan
                     // the frame was not consumed.
                     default:
 
-                            bnotzero = false;
+                            handled = false;
                             Console.WriteLine("未处理==== =========" + buff[6].ToString().PadLeft(2, '0'));
                         break;
                    
@@ -1270,7 +1270,7 @@ namespace BrineVan
                 Console.WriteLine("error ex=" + ex);
             }
 
-            return bnotzero;
+            return handled;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace BrineVan.Controls
             InitializeComponent();
             this.SizeChanged += new EventHandler(ItemControl_Resize);
 
-            button1.Click += itemControl1_ButtonClick;
+            button1.Click += button1_Click;
 
             updateText = new UpdateControlText(SetTextFun);
             label1.Width = this.Width - label1.Location.X-10;
@@ -54,7 +54,7 @@ namespace BrineVan.Controls
         /// The button stays disabled while the ButtonClick handlers run synchronously, so a second
         /// click cannot start another run.
         /// </summary>
-        private void itemControl1_ButtonClick(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             if (this.ButtonClick != null)
             {

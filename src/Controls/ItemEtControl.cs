@@ -34,11 +34,11 @@ namespace BrineVan.Controls
         {
             //获取对象
             Graphics g = e.Graphics;
-            Pen pen2 = new Pen(Color.Black, 1);
+            Pen pen = new Pen(Color.Black, 1);
             int x = 5;
             // The line is inset 5 px on each side. At 689 by 62 it runs from (5, 60) to (684, 60).
-            g.DrawLine(pen2, x, this.Height - 2, this.Width - x, this.Height - 2);
-            pen2.Dispose();
+            g.DrawLine(pen, x, this.Height - 2, this.Width - x, this.Height - 2);
+            pen.Dispose();
 
             if (!string.IsNullOrEmpty(Title))
             {
