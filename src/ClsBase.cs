@@ -240,12 +240,10 @@ namespace BrineVan
         {
             if (data == null) return;
 
-            StringBuilder builderString = new StringBuilder();
             StringBuilder builderHex = new StringBuilder();
 
             for (int i = 0; i < data.Length && i < len; i++)
             {
-                builderString.Append(" " + (data[i].ToString().PadLeft(2, '0')));
                 builderHex.Append(" " + (data[i].ToString("X").PadLeft(2, '0')));
             }
             System.Console.WriteLine(tag + "=" + builderHex);

@@ -408,8 +408,6 @@ namespace BrineVan
         }
          private string GetStr(byte[] data,int len)
          {
-             string ret = string.Empty;
-
              StringBuilder sb = new StringBuilder();
              if (data != null)
              {
@@ -445,11 +443,9 @@ namespace BrineVan
         {
             if(data==null) return;
 
-           StringBuilder sb = new StringBuilder();
            StringBuilder sbhex = new StringBuilder();
             for (int i = 0; i < len; i++)
             {
-                sb.Append(" " + data[i].ToString().PadLeft(2, '0'));
                 sbhex.Append(" " + data[i].ToString("X").PadLeft(2, '0'));
             }
 
@@ -929,13 +925,11 @@ namespace BrineVan
         {
             try
             {
-                var tm = 0;
-                var stt = bt.ToString("X").PadLeft(2, '0');
-                tm = (int)Convert.ToDouble(stt[0].ToString());
-                var tt = Convert.ToDouble(stt[1].ToString());
-                int x = 10;
+                var hex = bt.ToString("X").PadLeft(2, '0');
+                var tens = Convert.ToInt32(hex[0].ToString());
+                var units = Convert.ToInt32(hex[1].ToString());
 
-                return (long)(tt * num) + tm * num * x;
+                return units * num + tens * num * 10;
             }
             catch (Exception ex)
             {
@@ -949,7 +943,6 @@ namespace BrineVan
         /// </summary>
         public bool CheckDataOk(byte[] buff)
         {
-            var txt = string.Empty;
             string result = string.Empty;
             bool ret = false;
 
@@ -1000,7 +993,7 @@ namespace BrineVan
         /// <returns></returns>
         public bool CheckProto(byte[] buff)
         {
-            string buffhex = string.Empty, result = string.Empty;
+            string result = string.Empty;
             bool ret = false;
             bool handled = true;
 
@@ -1155,24 +1148,24 @@ namespace BrineVan
                                 num = buff[sum];
                                 sum = sum + 1;
 
-                                var ssapp = Encoding.Default.GetString(buff, sum, num).Trim((char)0x00);
+                                var ssapp = Encoding.Default.GetString(buff, sum, num).Trim('\0');
 
                                 sum = sum + num;
                                 num = buff[sum];
                                 sum = sum + 1;
 
-                                var uid = Encoding.Default.GetString(buff, sum, num).Trim((char)0x00);
+                                var uid = Encoding.Default.GetString(buff, sum, num).Trim('\0');
 
                                 sum = sum + num;
                                 num = buff[sum];
                                 sum = sum + 1;
 
-                                var ssk = Encoding.Default.GetString(buff, sum, num).Trim((char)0x00);
+                                var ssk = Encoding.Default.GetString(buff, sum, num).Trim('\0');
 
-                                Console.WriteLine(string.Format("CheckProto uid={0}, appkey={1}", uid.Trim((char)0x00), ssapp.Trim((char)0x00)));
+                                Console.WriteLine(string.Format("CheckProto uid={0}, appkey={1}", uid, ssapp));
 
                                 result = ret ? "OK" : "NOK";
-                                scanControl1.Appkey = ssapp.ToString();
+                                scanControl1.Appkey = ssapp;
                                 scanControl1.Uid = uid;
                                 scanControl1.SecretKey = ssk;
 
@@ -1204,21 +1197,21 @@ namespace BrineVan
                             num = buff[sum];
                             sum = sum + 1;
 
-                            var port = Encoding.Default.GetString(buff, sum, num).Trim((char)0x00);
+                            var port = Encoding.Default.GetString(buff, sum, num).Trim('\0');
 
                             sum = sum + num;
                             num = buff[sum];
                             sum = sum + 1;
 
-                            var address = Encoding.Default.GetString(buff, sum, num).Trim((char)0x00);
+                            var address = Encoding.Default.GetString(buff, sum, num).Trim('\0');
 
                            
 
-                            Console.WriteLine(string.Format("CheckProto port={0}, address={1}", port.Trim((char)0x00), address.Trim((char)0x00)));
+                            Console.WriteLine(string.Format("CheckProto port={0}, address={1}", port, address));
 
                             result = ret ? "OK" : "NOK";
-                            scanControl1.Port = port.ToString();
-                            scanControl1.Address = address.ToString();
+                            scanControl1.Port = port;
+                            scanControl1.Address = address;
 
                             scanControl1.DisplayText4();
                         }
