@@ -138,14 +138,14 @@ namespace BrineVan
         /// The buttons named "btna" and "btnb" get a longer second wait of 4350 ms; everything else
         /// gets 650 ms.
         /// </summary>
-        private static int GetWaitTime(object send)
+        private static int GetWaitTime(object tag)
         {
             int retvalue = 650;
-            if (send == null)
+            if (tag == null)
             {
                 return retvalue;
             }
-            var item = send.ToString();
+            var item = tag.ToString();
             if (item == "btna" || item == "btnb")
             {
                 retvalue = 4350;
@@ -156,7 +156,7 @@ namespace BrineVan
         /// <summary>
         /// Returns at once; sending, waiting and the timeout report run on a background thread.
         /// </summary>
-        public static void SendData(byte[] data, int sleeptime = 650, object send = null)
+        public static void SendData(byte[] data, int sleeptime = 650, object tag = null)
         {
             if (DevSerialPort == null || !DevSerialPort.IsOpen)
             {
@@ -175,7 +175,7 @@ namespace BrineVan
                 var ret = RecvComData(cd); //第一次调用等650ms,为true表示结果正确
                 if (!ret)
                 {
-                    RecvComData(cd, GetWaitTime(send));
+                    RecvComData(cd, GetWaitTime(tag));
                 }
                 // The check and the timeout text run on the UI thread because they touch the form.
                 messageForm.BeginInvoke(new ThreadStart(() =>
@@ -184,7 +184,7 @@ namespace BrineVan
                     // to CheckProto.
                     if (!(messageForm.CheckProto(CheckData(cd.Buff))))
                     {
-                        String str = send == null ? "" : send.ToString();
+                        String str = tag == null ? "" : tag.ToString();
                         System.Console.WriteLine("++++++TimeOut++++++ " + str + "\n");
                         messageForm.TimeOutText(str);
                     }

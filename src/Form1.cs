@@ -1148,7 +1148,7 @@ namespace BrineVan
                                 num = buff[sum];
                                 sum = sum + 1;
 
-                                var ssapp = Encoding.Default.GetString(buff, sum, num).Trim('\0');
+                                var appkey = Encoding.Default.GetString(buff, sum, num).Trim('\0');
 
                                 sum = sum + num;
                                 num = buff[sum];
@@ -1160,14 +1160,14 @@ namespace BrineVan
                                 num = buff[sum];
                                 sum = sum + 1;
 
-                                var ssk = Encoding.Default.GetString(buff, sum, num).Trim('\0');
+                                var secretKey = Encoding.Default.GetString(buff, sum, num).Trim('\0');
 
-                                Console.WriteLine(string.Format("CheckProto uid={0}, appkey={1}", uid, ssapp));
+                                Console.WriteLine(string.Format("CheckProto uid={0}, appkey={1}", uid, appkey));
 
                                 result = ret ? "OK" : "NOK";
-                                scanControl1.Appkey = ssapp;
+                                scanControl1.Appkey = appkey;
                                 scanControl1.Uid = uid;
-                                scanControl1.SecretKey = ssk;
+                                scanControl1.SecretKey = secretKey;
 
                                 scanControl1.DisplayText2();
                             }
